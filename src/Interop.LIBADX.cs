@@ -200,4 +200,10 @@ namespace LIBADX {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void AboutBox() ;
     }
+    
+    /// <summary>
+    /// The value of the Route property. The driver gives its values; none is named here.
+    /// </summary>
+    public enum LxRoute {
+    }
 }

@@ -381,4 +381,117 @@ namespace LIBADX {
         INvxSignal Signal(
             [In] int index);
     }
+
+	/// <summary>
+	/// The measurement server's outgoing dispatch interface, which the sink helper implements.
+	/// </summary>
+    [ComImport]
+    [Guid("3BAE3AB5-424D-11D2-9610-006097B81D3E")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+    public interface _DBMCSADXEvents
+    {
+        [DispId(1)]
+        void OnServerError(int a, int b);
+        [DispId(2)]
+        void OnDeviceStateChanged();
+        [DispId(3)]
+        void OnDeviceSettingsChanged();
+        [DispId(4)]
+        void OnScanState(NvxScanState a, int b);
+    }
+
+    public delegate void _DBMCSADXEvents_OnServerErrorEventHandler(int a, int b);
+    public delegate void _DBMCSADXEvents_OnDeviceStateChangedEventHandler();
+    public delegate void _DBMCSADXEvents_OnDeviceSettingsChangedEventHandler();
+    public delegate void _DBMCSADXEvents_OnScanStateEventHandler(NvxScanState a, int b);
+
+	/// <summary>
+	/// The scan state that OnScanState reports. The server gives its values; none is named here.
+	/// </summary>
+    public enum NvxScanState
+    {
+    }
+
+	/// <summary>
+	/// The server's events. The attribute names the provider that adds and removes their handlers.
+	/// </summary>
+    [ComEventInterface(typeof(_DBMCSADXEvents), typeof(_DBMCSADXEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _DBMCSADXEvents_Event
+    {
+        event _DBMCSADXEvents_OnServerErrorEventHandler OnServerError;
+        event _DBMCSADXEvents_OnDeviceStateChangedEventHandler OnDeviceStateChanged;
+        event _DBMCSADXEvents_OnDeviceSettingsChangedEventHandler OnDeviceSettingsChanged;
+        event _DBMCSADXEvents_OnScanStateEventHandler OnScanState;
+    }
+
+	/// <summary>
+	/// The driver control's outgoing dispatch interface. It declares no event.
+	/// </summary>
+    [ComImport]
+    [Guid("8BC827F0-C018-4459-ADEE-E01D9E3EAD22")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+    public interface _DLibadXEvents
+    {
+    }
+
+    [ComEventInterface(typeof(_DLibadXEvents), typeof(_DLibadXEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _DLibadXEvents_Event
+    {
+    }
+
+	/// <summary>
+	/// The measurement-server control's dispatch interface.
+	/// </summary>
+    [ComImport]
+    [Guid("3BAE3AB4-424D-11D2-9610-006097B81D3E")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
+    public interface _DBMCSADX
+    {
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        int CountServers(int serverType);
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(2)]
+        [return: MarshalAs(UnmanagedType.IUnknown)]
+        object AccessServer(
+            int serverType,
+            int serverID,
+            [MarshalAs(UnmanagedType.BStr)] string userName,
+            [MarshalAs(UnmanagedType.BStr)] string password);
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(3)]
+        [return: MarshalAs(UnmanagedType.IUnknown)]
+        object CreateFileObject();
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(-552)]
+        void AboutBox();
+    }
+
+	/// <summary>
+	/// The coclass interface of the measurement-server control: its dispatch interface and its events.
+	/// </summary>
+    [ComImport]
+    [Guid("3BAE3AB4-424D-11D2-9610-006097B81D3E")]
+    [CoClass(typeof(BMCSADXClass))]
+    public interface BMCSADX : _DBMCSADX, _DBMCSADXEvents_Event
+    {
+    }
+
+	/// <summary>
+	/// A signal of an INvxFile. Nothing calls its members, so none is declared.
+	/// </summary>
+    [ComImport]
+    [Guid("B11D9B42-3E5B-11D2-960B-006097B81D3E")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface INvxSignal
+    {
+    }
 }
