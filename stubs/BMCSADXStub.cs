@@ -74,7 +74,7 @@ namespace LIBADX.Stubs {
                 return null;
             }
             Raise(sink => sink.OnDeviceStateChanged());
-            return new ServerConnection(serverType, serverID, userName);
+            return new ServerConnection(serverType, serverID);
         }
 
         public object CreateFileObject()
@@ -154,5 +154,5 @@ namespace LIBADX.Stubs {
     }
 
     /// <summary>The connection that AccessServer returns for a known server.</summary>
-    public sealed record ServerConnection(int ServerType, int ServerId, string UserName);
+    public sealed record ServerConnection(int ServerType, int ServerId);
 }

@@ -10,7 +10,7 @@ namespace LIBADX.Stubs {
     public sealed class LibadXStub : _DLibadX
     {
         public const int Version = 100;
-        public const int OpenError = 1, ScanError = 2, FileError = 3;
+        private const int OpenError = 1, ScanError = 2, FileError = 3;
 
         private Device device;
         private int lastError;

@@ -42,7 +42,7 @@ namespace LIBADX.Stubs {
         {
             if (index < 0 || index >= signals.Length)
                 throw new ArgumentOutOfRangeException(nameof(index), index, "the file has " + signals.Length + " signals");
-            return new NvxSignalStub(signals[index]);
+            return new NvxSignalStub();
         }
 
         internal static void Write(string fileName, float[][] signals)
@@ -54,11 +54,5 @@ namespace LIBADX.Stubs {
 
     public sealed class NvxSignalStub : INvxSignal
     {
-        internal readonly float[] Samples;
-
-        internal NvxSignalStub(float[] samples)
-        {
-            Samples = samples;
-        }
     }
 }
