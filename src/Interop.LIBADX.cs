@@ -10,8 +10,8 @@ namespace LIBADX {
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("FBC4D7BD-9812-4A8C-A9F5-2F8C40964256")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(4112)]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute(2)]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DLibadX {
         
         /// <summary>
