@@ -64,12 +64,10 @@ namespace LIBADX {
 
 	    private void Init()
 	    {
-		    IConnectionPoint   tmpConnectionPoint = null;
             // FindConnectionPoint takes the IID of the outgoing event interface, so this GUID has
             // to match that interface as the server declares it.
             Guid tmpEventGuid = new Guid("{3BAE3AB5-424D-11D2-9610-006097B81D3E}");
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpEventGuid, out tmpConnectionPoint);
-            m_ConnectionPoint = tmpConnectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmpEventGuid, out m_ConnectionPoint);
 		    m_aEventSinkHelpers = new ArrayList();
 	    }
         public void add_OnServerError(_DBMCSADXEvents_OnServerErrorEventHandler Delegate) 
@@ -80,12 +78,10 @@ namespace LIBADX {
 			    if (m_ConnectionPoint == null)
 				    Init();
 			    _DBMCSADXEvents_SinkHelper aSink = new _DBMCSADXEvents_SinkHelper();
-			    int cookie = 0;
 			    // Every handler gets its own sink and its own Advise, so one server event is
 			    // delivered once to each sink. The sink is connected before the delegate is set;
 			    // an event arriving in between reaches a null delegate and is dropped.
-			    m_ConnectionPoint.Advise(aSink, out cookie);
-			    aSink.m_dwCookie = cookie;
+			    m_ConnectionPoint.Advise(aSink, out aSink.m_dwCookie);
 			    aSink.m_OnServerErrorDelegate = Delegate;
 			    m_aEventSinkHelpers.Add(aSink);
 		    }
@@ -136,9 +132,7 @@ namespace LIBADX {
 			    if (m_ConnectionPoint == null)
 				    Init();
 			    _DBMCSADXEvents_SinkHelper aSink = new _DBMCSADXEvents_SinkHelper();
-			    int cookie = 0;
-			    m_ConnectionPoint.Advise(aSink, out cookie);
-			    aSink.m_dwCookie = cookie;
+			    m_ConnectionPoint.Advise(aSink, out aSink.m_dwCookie);
 			    aSink.m_OnDeviceStateChangedDelegate = Delegate;
 			    m_aEventSinkHelpers.Add(aSink);
 		    }
@@ -175,9 +169,7 @@ namespace LIBADX {
 			    if (m_ConnectionPoint == null)
 				    Init();
 			    _DBMCSADXEvents_SinkHelper aSink = new _DBMCSADXEvents_SinkHelper();
-			    int cookie = 0;
-			    m_ConnectionPoint.Advise(aSink, out cookie);
-			    aSink.m_dwCookie = cookie;
+			    m_ConnectionPoint.Advise(aSink, out aSink.m_dwCookie);
 			    aSink.m_OnDeviceSettingsChangedDelegate = Delegate;
 			    m_aEventSinkHelpers.Add(aSink);
 		    }
@@ -214,9 +206,7 @@ namespace LIBADX {
 			    if (m_ConnectionPoint == null)
 				    Init();
 			    _DBMCSADXEvents_SinkHelper aSink = new _DBMCSADXEvents_SinkHelper();
-			    int cookie = 0;
-			    m_ConnectionPoint.Advise(aSink, out cookie);
-			    aSink.m_dwCookie = cookie;
+			    m_ConnectionPoint.Advise(aSink, out aSink.m_dwCookie);
 			    aSink.m_OnScanStateDelegate = Delegate;
 			    m_aEventSinkHelpers.Add(aSink);
 		    }
@@ -291,10 +281,8 @@ namespace LIBADX {
 
 	    private void Init()
 	    {
-		    IConnectionPoint   tmpConnectionPoint = null;
             Guid tmpEventGuid = new Guid("{8BC827F0-C018-4459-ADEE-E01D9E3EAD22}");
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpEventGuid, out tmpConnectionPoint);
-            m_ConnectionPoint = tmpConnectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmpEventGuid, out m_ConnectionPoint);
 		    m_aEventSinkHelpers = new ArrayList();
 	    }
 	
