@@ -81,11 +81,11 @@ namespace LIBADX {
         
         /// <summary>
         /// In every set_ member here, the index arguments come first and the final argument is the
-        /// value assigned. Here that value is p2.
+        /// value assigned.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(16)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void set_AnalogOut(int index, int range, float p2) ;
+        void set_AnalogOut(int index, int range, float value) ;
         
         [System.Runtime.InteropServices.DispIdAttribute(17)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -96,12 +96,12 @@ namespace LIBADX {
         int get_DigitalOut(int index) ;
         
         /// <summary>
-        /// This setter pairs with get_DigitalOut on DispId 18. The index comes first, and p1 is the
+        /// This setter pairs with get_DigitalOut on DispId 18. The index comes first, then the
         /// value written.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(18)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void set_DigitalOut(int index, int p1) ;
+        void set_DigitalOut(int index, int value) ;
         
         [System.Runtime.InteropServices.DispIdAttribute(19)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -112,12 +112,12 @@ namespace LIBADX {
         bool get_DigitalOutLine(int index, int line) ;
         
         /// <summary>
-        /// The setter pairs with get_DigitalOutLine on DispId 20. The bool p2 is the value for a
+        /// The setter pairs with get_DigitalOutLine on DispId 20. The bool value sets a
         /// single line.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(20)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void set_DigitalOutLine(int index, int line, bool p2) ;
+        void set_DigitalOutLine(int index, int line, bool value) ;
         
         /// <summary>
         /// The getter and setter share DispId 21 and form one property, indexed by index.
@@ -128,7 +128,7 @@ namespace LIBADX {
         
         [System.Runtime.InteropServices.DispIdAttribute(21)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void set_DigitalDirection(int index, int p1) ;
+        void set_DigitalDirection(int index, int value) ;
         
         /// <summary>
         /// This is an indexed property over recorded samples. Its getter and setter share DispId
@@ -140,7 +140,7 @@ namespace LIBADX {
         
         [System.Runtime.InteropServices.DispIdAttribute(22)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void set_Sample(int index, int pos, float p2) ;
+        void set_Sample(int index, int pos, float value) ;
         
         /// <summary>
         /// LxRoute is carried through dispatch as the property value. Its getter and setter share
@@ -152,7 +152,7 @@ namespace LIBADX {
         
         [System.Runtime.InteropServices.DispIdAttribute(23)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void set_Route(int index, LxRoute p1) ;
+        void set_Route(int index, LxRoute value) ;
         
         /// <summary>
         /// The file object comes back as a bare IUnknown typed as object. Callers must cast it to

@@ -103,37 +103,37 @@ namespace LIBADX.Stubs {
 
         public float get_AnalogOut(int index, int range) => OpenDevice.AnalogOut.GetValueOrDefault(index);
 
-        public void set_AnalogOut(int index, int range, float p2) => OpenDevice.AnalogOut[index] = p2;
+        public void set_AnalogOut(int index, int range, float value) => OpenDevice.AnalogOut[index] = value;
 
         public int get_DigitalIn(int index) => OpenDevice.DigitalOut.GetValueOrDefault(index);
 
         public int get_DigitalOut(int index) => OpenDevice.DigitalOut.GetValueOrDefault(index);
 
-        public void set_DigitalOut(int index, int p1) => OpenDevice.DigitalOut[index] = p1;
+        public void set_DigitalOut(int index, int value) => OpenDevice.DigitalOut[index] = value;
 
         public bool get_DigitalInLine(int index, int line) => (get_DigitalIn(index) >> line & 1) != 0;
 
         public bool get_DigitalOutLine(int index, int line) => (get_DigitalOut(index) >> line & 1) != 0;
 
-        public void set_DigitalOutLine(int index, int line, bool p2)
+        public void set_DigitalOutLine(int index, int line, bool value)
         {
             int port = get_DigitalOut(index);
-            set_DigitalOut(index, p2 ? port | 1 << line : port & ~(1 << line));
+            set_DigitalOut(index, value ? port | 1 << line : port & ~(1 << line));
         }
 
         public int get_DigitalDirection(int index) => OpenDevice.DigitalDirection.GetValueOrDefault(index);
 
-        public void set_DigitalDirection(int index, int p1) => OpenDevice.DigitalDirection[index] = p1;
+        public void set_DigitalDirection(int index, int value) => OpenDevice.DigitalDirection[index] = value;
 
         public float get_Sample(int index, int pos) => Scanned()[index][pos];
 
-        public void set_Sample(int index, int pos, float p2) => Scanned()[index][pos] = p2;
+        public void set_Sample(int index, int pos, float value) => Scanned()[index][pos] = value;
 
         private float[][] Scanned() => OpenDevice.Scan ?? throw new InvalidOperationException("no scan has run");
 
         public LxRoute get_Route(int index) => OpenDevice.Route.GetValueOrDefault(index);
 
-        public void set_Route(int index, LxRoute p1) => OpenDevice.Route[index] = p1;
+        public void set_Route(int index, LxRoute value) => OpenDevice.Route[index] = value;
 
         public object FileOpen(string path)
         {
