@@ -25,12 +25,12 @@ namespace LIBADX {
         {
         }
 
-        public void OnServerError(int a,int b) 
+        public void OnServerError(int error,int serverID) 
         {
             // The server calls every advised sink for every event, but each sink has only one of
             // its four delegates set. The null checks skip the events the sink does not own.
             if (m_OnServerErrorDelegate != null)
-                m_OnServerErrorDelegate(a,b);
+                m_OnServerErrorDelegate(error,serverID);
 
         }
         public void OnDeviceStateChanged() 
@@ -45,10 +45,10 @@ namespace LIBADX {
                 m_OnDeviceSettingsChangedDelegate();
 
         }
-        public void OnScanState(NvxScanState a,int b) 
+        public void OnScanState(NvxScanState state,int value) 
         {
             if (m_OnScanStateDelegate != null)
-                m_OnScanStateDelegate(a,b);
+                m_OnScanStateDelegate(state,value);
 
         }
     }
@@ -380,19 +380,19 @@ namespace LIBADX {
     public interface _DBMCSADXEvents
     {
         [DispId(1)]
-        void OnServerError(int a, int b);
+        void OnServerError(int error, int serverID);
         [DispId(2)]
         void OnDeviceStateChanged();
         [DispId(3)]
         void OnDeviceSettingsChanged();
         [DispId(4)]
-        void OnScanState(NvxScanState a, int b);
+        void OnScanState(NvxScanState state, int value);
     }
 
-    public delegate void _DBMCSADXEvents_OnServerErrorEventHandler(int a, int b);
+    public delegate void _DBMCSADXEvents_OnServerErrorEventHandler(int error, int serverID);
     public delegate void _DBMCSADXEvents_OnDeviceStateChangedEventHandler();
     public delegate void _DBMCSADXEvents_OnDeviceSettingsChangedEventHandler();
-    public delegate void _DBMCSADXEvents_OnScanStateEventHandler(NvxScanState a, int b);
+    public delegate void _DBMCSADXEvents_OnScanStateEventHandler(NvxScanState state, int value);
 
 	/// <summary>
 	/// The scan state that OnScanState reports. The server gives its values; none is named here.
