@@ -77,7 +77,7 @@ namespace LIBADX {
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(16)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        System.Single get_AnalogOut(int index, int range) ;
+        float get_AnalogOut(int index, int range) ;
         
         /// <summary>
         /// In every set_ member here, the index arguments come first and the final argument is the
