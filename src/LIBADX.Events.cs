@@ -57,8 +57,8 @@ namespace LIBADX {
     {
 #pragma warning disable 465
         /// <summary>
-        /// Unadvises each sink still in the list and releases the connection point; lets no
-        /// exception out.
+        /// Releases the connection point; lets no exception out. No sink is ever advised here,
+        /// as the interface declares no event to add a handler to.
         /// </summary>
         public void Finalize()
 #pragma warning restore 465
@@ -66,11 +66,7 @@ namespace LIBADX {
 		    lock (this) {
 			    try {
 				    if (m_ConnectionPoint != null)
-				    {
-					    foreach (_DLibadXEvents_SinkHelper aSink in m_aEventSinkHelpers)
-						    m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
 					    Marshal.ReleaseComObject(m_ConnectionPoint);
-				    }
 			    } catch (Exception) {
 			    } finally {
 				    m_ConnectionPoint = null;
